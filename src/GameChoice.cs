@@ -11,7 +11,7 @@ public class GameChoice : MonoBehaviour
 		// Hands screen dimming back to the system, undoing NeverSleep set during the mobile intro
 		// movie.
 		Screen.sleepTimeout = SleepTimeout.SystemSetting;
-		GameplayManager.Instance.Player.IsPlayingTutorial = withTutorial;
+		GameplayManager.Instance.Parameters.IsPlayingTutorial = withTutorial;
 		// The level loads after a short delay rather than in the same call.
 		Invoke("LoadLevel", .1f);
 	}

@@ -197,7 +197,7 @@ public class MainMenu : MonoBehaviour
 	/// </summary>
 	public void ContinueGame()
 	{
-		GameplayManager.Instance.Player.IsLoadingGame = true;
+		GameplayManager.Instance.Parameters.IsLoadingGame = true;
 		// Continue skips the intro and goes to the loading scene with IsLoadingGame set.
 		_levelToLad = Constant.LOADING_ID_SCENE; 
 		Invoke( "LoadLevel", .1f );
@@ -224,7 +224,7 @@ public class MainMenu : MonoBehaviour
 	{
 		// Open popups are cleared before leaving the menu.
 		PopupManager.Instance.Popups.Clear();
-		GameplayManager.Instance.Player.IsLoadingGame = false;
+		GameplayManager.Instance.Parameters.IsLoadingGame = false;
 		// A new game goes through the intro, unlike a quick game.
 		_levelToLad = Constant.INTRO_ID_SCENE; 
 		Invoke( "LoadLevel", .1f );
@@ -248,7 +248,7 @@ public class MainMenu : MonoBehaviour
 
 	void QuickGameImmediate()
 	{
-		GameplayManager.Instance.Player.IsLoadingGame = false;
+		GameplayManager.Instance.Parameters.IsLoadingGame = false;
 		// A quick game starts fresh like a new game but skips the intro.
 		_levelToLad = Constant.LOADING_ID_SCENE; 
 		PopupManager.Instance.Popups.Clear();
