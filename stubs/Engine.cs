@@ -46,13 +46,14 @@ namespace UnityEngine
 		static readonly List<Pending> _pending = new List<Pending>();
 		static string _nextScene;
 		static AsyncOperation _async;
+		static bool _opened;
 
 		public static IReadOnlyList<GameObject> Objects { get { return _objects; } }
 
 		/// <summary>
-		/// A delayed call, a coroutine, an animation event or a scene load is waiting.
+		/// A delayed call, a coroutine, an animation event, a scene load or a new scene's Start is waiting.
 		/// </summary>
-		public static bool Busy { get { return _pending.Count > 0 || _nextScene != null || _async != null; } }
+		public static bool Busy { get { return _pending.Count > 0 || _nextScene != null || _async != null || _opened; } }
 
 		/// <summary>
 		/// Starts a new run: no object and no sign-in, the saved preferences read again, the first
@@ -88,6 +89,7 @@ namespace UnityEngine
 				behaviour.Started = true;
 				behaviour.Call( "Start" );
 			}
+			_opened = false;
 			foreach( MonoBehaviour behaviour in behaviours )
 			{
 				behaviour.Call( "Update" );
@@ -197,6 +199,7 @@ namespace UnityEngine
 			}
 			_pending.RemoveAll( p => p.Owner == null );
 			SceneName = scene;
+			_opened = true;
 			int kept = _objects.Count;
 			Scenes.Find( s => s.Name == scene ).Build();
 			foreach( GameObject gameObject in _objects.Skip( kept ).Where( o => o.transform.parent is null && o.activeSelf ).ToArray() )
