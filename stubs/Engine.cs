@@ -186,12 +186,7 @@ namespace UnityEngine
 			}
 			foreach( GameObject gameObject in _objects.ToArray() )
 			{
-				Transform root = gameObject.transform;
-				while( root.parent is not null )
-				{
-					root = root.parent;
-				}
-				if( !root.gameObject.Kept )
+				if( !gameObject.transform.root.gameObject.Kept )
 				{
 					gameObject.Destroyed = true;
 					_objects.Remove( gameObject );

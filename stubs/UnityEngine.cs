@@ -30,12 +30,7 @@ namespace UnityEngine
 		/// </summary>
 		public static void DontDestroyOnLoad( Object target )
 		{
-			Transform root = ( target as GameObject ?? ( (Component)target ).gameObject ).transform;
-			while( root.parent is not null )
-			{
-				root = root.parent;
-			}
-			root.gameObject.Kept = true;
+			( target as GameObject ?? ( (Component)target ).gameObject ).transform.root.gameObject.Kept = true;
 		}
 
 		public static bool operator ==( Object a, Object b )
@@ -194,6 +189,8 @@ namespace UnityEngine
 	{
 		public Transform parent;
 		internal readonly List<Transform> Children = new List<Transform>();
+
+		public Transform root { get { return parent is null ? this : parent.root; } }
 	}
 
 	public class Behaviour : Component
