@@ -67,6 +67,7 @@ namespace UnityEngine
 			}
 			_objects.Clear();
 			_pending.Clear();
+			_nextScene = null;
 			_async = null;
 			SceneName = null;
 			Now = 0f;
