@@ -74,6 +74,8 @@ public class PopupOptions : Popup
 		ComputeMusicIcon();
 		ComputeSoundIcon();
 		ComputeSkipTravelAnimation();
+		ComputeFullScreenCheck();
+		RefreshLanguageQuality();
 
 		base.Show();
 	}
@@ -217,6 +219,7 @@ public class PopupOptions : Popup
 		if( Audio.Instance != null )
 		{
 			Audio.Instance.CurrentAudioSource.volume = value;
+			Audio.Instance.CurrentAudioSource.mute = value <= 0;
 		}
 
 		// The slider drives the mute state: zero mutes, any positive value unmutes.
@@ -247,6 +250,7 @@ public class PopupOptions : Popup
 		if( SoundReference.Instance != null )
 		{
 			SoundReference.Instance.AudioSource.volume = value;
+			SoundReference.Instance.AudioSource.mute = value <= 0;
 		}
 
 		if( value > 0 )

@@ -83,6 +83,8 @@ public class MenuTests : RunTest
 		Assert.Equal( ( false, Options.CheckOff ), ( Settings.IsFullScreen, Options.ui.FullScreenChek.color ) );
 		Do( "PopupOptions.ToggleSound" );
 		Assert.Equal( ( true, false, "SoundOn" ), ( Settings.SoundState, SoundReference.Instance.AudioSource.mute, Options.ui.ButtonSound.sprite.name ) );
+		Do( "PopupOptions.ToggleMusic", "PopupOptions.ToggleSound", "PopupOptions.ChangeMusicVolume -0.5", "PopupOptions.ChangeSoundVolume -0.3" );
+		Assert.Equal( ( true, true, false, false ), ( Settings.MusicState, Settings.SoundState, Music.mute, SoundReference.Instance.AudioSource.mute ) );
 	}
 
 	[Fact]
