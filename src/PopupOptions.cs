@@ -293,12 +293,12 @@ public class PopupOptions : Popup
 	{
 		// Wraps around; a negative remainder is caught below. Example: length 5, index 0 plus -1
 		// gives -1, which becomes 4.
-		_indexResolution = ( _indexResolution +  value ) % Screen.GetResolution.Length;
+		_indexResolution = ( _indexResolution +  value ) % Screen.resolutions.Length;
 		if( _indexResolution < 0 )
 		{
-			_indexResolution = Screen.GetResolution.Length - 1;
+			_indexResolution = Screen.resolutions.Length - 1;
 		}
-		Resolution r = Screen.GetResolution[_indexResolution];
+		Resolution r = Screen.resolutions[_indexResolution];
 		ui.ResolutionText.text = r.width + " x " + r.height;
 	}
 

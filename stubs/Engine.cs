@@ -294,14 +294,14 @@ namespace UnityEngine
 		/// <summary>
 		/// The display's resolutions.
 		/// </summary>
-		public static Resolution[] GetResolution { get; } =
+		public static Resolution[] resolutions { get; } =
 		{
 			new Resolution { width = 1280, height = 720 },
 			new Resolution { width = 1600, height = 900 },
 			new Resolution { width = 1920, height = 1080 }
 		};
 
-		public static Resolution currentResolution { get; private set; } = GetResolution[2];
+		public static Resolution currentResolution { get; private set; } = resolutions[2];
 
 		public static void SetResolution( int width, int height, bool fullscreen )
 		{
