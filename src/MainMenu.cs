@@ -34,7 +34,7 @@ public class MainMenu : MonoBehaviour
 	public static MainMenu		Instance;
 
 	// Internal 
-	int							_levelToLad;	
+	int							_levelToLoad;	
 	string						_currentLanguage;
 
 	#endregion
@@ -199,7 +199,7 @@ public class MainMenu : MonoBehaviour
 	{
 		GameplayManager.Instance.Parameters.IsLoadingGame = true;
 		// Continue skips the intro and goes to the loading scene with IsLoadingGame set.
-		_levelToLad = Constant.LOADING_ID_SCENE; 
+		_levelToLoad = Constant.LOADING_ID_SCENE; 
 		Invoke( "LoadLevel", .1f );
 	}
 
@@ -226,7 +226,7 @@ public class MainMenu : MonoBehaviour
 		PopupManager.Instance.Popups.Clear();
 		GameplayManager.Instance.Parameters.IsLoadingGame = false;
 		// A new game goes through the intro, unlike a quick game.
-		_levelToLad = Constant.INTRO_ID_SCENE; 
+		_levelToLoad = Constant.INTRO_ID_SCENE; 
 		Invoke( "LoadLevel", .1f );
 	}
 
@@ -250,7 +250,7 @@ public class MainMenu : MonoBehaviour
 	{
 		GameplayManager.Instance.Parameters.IsLoadingGame = false;
 		// A quick game starts fresh like a new game but skips the intro.
-		_levelToLad = Constant.LOADING_ID_SCENE; 
+		_levelToLoad = Constant.LOADING_ID_SCENE; 
 		PopupManager.Instance.Popups.Clear();
 		Invoke( "LoadLevel", .1f );
 	}
@@ -260,7 +260,7 @@ public class MainMenu : MonoBehaviour
 	/// </summary>
 	private void LoadLevel()
 	{
-		Application.LoadLevel( _levelToLad );
+		Application.LoadLevel( _levelToLoad );
 	}
 
 	/// <summary>
