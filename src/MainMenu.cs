@@ -56,9 +56,6 @@ public class MainMenu : MonoBehaviour
 	/// </summary>
 	private void Start()
 	{	
-		// Read but not used further in this method.
-		float elapsed = PlayerPrefs.GetFloat( "StartTime" );
-
 		Application.targetFrameRate = 60;
 		// Saved settings must be loaded before the music starts and the language is applied.
 		GameplayManager.Instance.Parameters.Load();

@@ -64,7 +64,7 @@ public class PopupOptions : Popup
 	public override void Show()
 	{
 		// The copy is a new asset instance, so later edits to Parameters do not reach it.
-		_previousParameters = Instantiate( GameplayManager.Instance.Parameters ) as Parameters;
+		_previousParameters = Instantiate( GameplayManager.Instance.Parameters );
 		ui.MusicSlider.value = GameplayManager.Instance.Parameters.MusicVolume;
 		ui.SoundSlider.value = GameplayManager.Instance.Parameters.SoundVolume;
 		_indexLanguage = (int)GameplayManager.Instance.Parameters.Language;
