@@ -67,8 +67,8 @@ public class IntroSceneCanvas : MonoBehaviour
 	void ReadIntroText()
 	{
 		// Loads Resources/Text/intro; a missing asset makes json null and throws here.
-		string message = string.Format( "Text/{0}", "intro" );
-		TextAsset json = Resources.Load<TextAsset>( message );
+		string path = string.Format( "Text/{0}", "intro" );
+		TextAsset json = Resources.Load<TextAsset>( path );
 		string jsonString = json.text;
 		_node = JSON.Parse( jsonString );
 	}

@@ -19,8 +19,8 @@ public class IntroSceneVideo : MonoBehaviour
 
 	private void ReadIntroText()
 	{
-		string message = string.Format( "Text/{0}", "introVideo" );
-		TextAsset json = Resources.Load<TextAsset>( message );
+		string path = string.Format( "Text/{0}", "introVideo" );
+		TextAsset json = Resources.Load<TextAsset>( path );
 		string jsonString = json.text;
 		_node = JSON.Parse( jsonString );
 	}
